@@ -97,12 +97,12 @@ namespace ChartInfoStrips
 
                 if (table.Rows.Count > 0)
                 {
-                    var min = Math.Ceiling(table.AsEnumerable().Where(v => !Object.Equals(v["Value"], Double.NaN)).Max(v => (double)v["Value"]));
-                    var max = Math.Ceiling(table.AsEnumerable().Where(v => !Object.Equals(v["Value"], Double.NaN))
+                    var max = Math.Ceiling(table.AsEnumerable().Where(v => !Object.Equals(v["Value"], Double.NaN)).Max(v => (double)v["Value"]));
+                    var min = Math.Ceiling(table.AsEnumerable().Where(v => !Object.Equals(v["Value"], Double.NaN))
                                                     .Min(v => (double)v["Value"]));
-                    WeekMaximumValue = min;
-                    WeekMinimumValue = max - 1;
-                    WeekInterval = Math.Ceiling((min - max) / 10);
+                    WeekMaximumValue = max;
+                    WeekMinimumValue = min - 1;
+                    WeekInterval = Math.Ceiling((max - min) / 10);
                 }
                 return table;
             }
