@@ -46,11 +46,11 @@ namespace ChartInfoStrips
             xamDataChart1.Series.Add(series);
 
 
-            var sOv1 = new ValueOverlay() { Axis = this.yAxis, Value = 0 };
-            sOv1.Thickness = 0.75;
-            sOv1.Brush = new SolidColorBrush(Colors.Black);
-            sOv1.LegendItemVisibility = System.Windows.Visibility.Collapsed;
-            xamDataChart1.Series.Add(sOv1);
+            var zeroOverlay = new ValueOverlay() { Axis = this.yAxis, Value = 0 };
+            zeroOverlay.Thickness = 0.75;
+            zeroOverlay.Brush = new SolidColorBrush(Colors.Black);
+            zeroOverlay.LegendItemVisibility = System.Windows.Visibility.Collapsed;
+            xamDataChart1.Series.Add(zeroOverlay);
             xamDataChart1.Series.Add(CreateOverlay(13));
 
             xamDataChart1.Series.Add(CreateOverlay(33));
@@ -68,11 +68,11 @@ namespace ChartInfoStrips
 
         private ValueOverlay CreateOverlay(int value = 0)
         {
-            var sOv1 = new ValueOverlay() { Axis = this.hiddenYearXAxis, Value = value };
-            sOv1.Thickness = 0.75;
-            sOv1.LegendItemVisibility = System.Windows.Visibility.Collapsed;
-            sOv1.Brush = new SolidColorBrush(Colors.Black);
-            return sOv1;
+            var overlay = new ValueOverlay() { Axis = this.hiddenYearXAxis, Value = value };
+            overlay.Thickness = 0.75;
+            overlay.LegendItemVisibility = System.Windows.Visibility.Collapsed;
+            overlay.Brush = new SolidColorBrush(Colors.Black);
+            return overlay;
         }
 
         private object CreateToolTip(String format)
