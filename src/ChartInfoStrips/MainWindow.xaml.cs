@@ -81,8 +81,7 @@ namespace ChartInfoStrips
             var grid = new Grid();
             var rowDef1 = new RowDefinition() { Height = GridLength.Auto };
             grid.RowDefinitions.Add(rowDef1);
-            var rowDef2 = new RowDefinition() { Height = GridLength.Auto };
-            rowDef2 = new RowDefinition();
+            var rowDef2 = new RowDefinition();
             grid.RowDefinitions.Add(rowDef2);
             var colDef1 = new ColumnDefinition() { Width = GridLength.Auto };
             grid.ColumnDefinitions.Add(colDef1);
@@ -144,7 +143,7 @@ namespace ChartInfoStrips
                 var firstSeries = chtWeek.Series[0];
                 if (firstSeries.RootCanvas != null)
                 {
-                    var panel = Infragistics.Windows.Utilities.GetDescendantFromType<HorizontalAxisLabelPanel>(chtWeek, false, SearchHorizontalAxisCallback);
+                    Infragistics.Windows.Utilities.GetDescendantFromType<HorizontalAxisLabelPanel>(chtWeek, false, SearchHorizontalAxisCallback);
                 }
             }        
         }
